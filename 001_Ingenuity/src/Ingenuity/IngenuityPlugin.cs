@@ -5,11 +5,12 @@ using System.Linq.Expressions;
 using System.Reactive.Disposables;
 using System.Reactive.Subjects;
 using System.ComponentModel.Composition;
+using System.Reactive;
+using System.Reactive.Concurrency;
 using System.Windows;
 using System.Windows.Input;
 using Ingenuity.Properties;
 using ReactiveUI;
-using ReactiveUI.Xaml;
 
 namespace Ingenuity
 {
@@ -22,7 +23,7 @@ namespace Ingenuity
 		private IngenuityViewModel viewModel;
 		private IngenuityView view;
 		private IProvideFriendlyPathwaysNames friendlyNames;
-		private ReactiveCommand action;
+		private ReactiveCommand<Unit, Unit> action;
 		private readonly Subject<int> actionComplete = new Subject<int>();
 
 		public void Initialize(IPathwaysDataSource dataSource)
@@ -53,7 +54,8 @@ namespace Ingenuity
 			// Remake on each activation since a combination of an Export action and a condition switch
 			// put the command into a weird state where the can execute didn't update and the action could execute without
 			// certain conditions being met (i.e. they weren't meant to be able to be together)
-			action = new ReactiveCommand(viewModel.WhenAny(x => x.CanExport, x => x.Value));
+			// The immediate scheduler runs Export and raises CanExecuteChanged on the calling (UI) thread, as WPF needs.
+			action = ReactiveCommand.Create(() => { }, viewModel.WhenAny(x => x.CanExport, x => x.Value), ImmediateScheduler.Instance);
 
 			var container = new CompositeDisposable();
 			// Export runs only through the command. Disposing the container ends the subscription

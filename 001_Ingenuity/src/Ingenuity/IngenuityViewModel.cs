@@ -35,7 +35,7 @@ namespace Ingenuity
 			// least two exist. The list export is always present and first.
 			if(conditions.Count > 1)
 			{
-				exportables.Add(new SingleEnrichmentAnalysis("Upload expression dataset", dataSource, Statistics.CalculateFoldChange));
+				exportables.Add(new SingleEnrichmentAnalysis("Upload expression dataset", dataSource, Statistics.CalculateFoldChange, false));
 			}
 			this.exportables = new ReadOnlyCollection<IPathwaysExportable>(exportables);
 
@@ -97,7 +97,7 @@ namespace Ingenuity
 		public IPathwaysExportable SelectedExportable
 		{
 			get { return selectedExportable; }
-			set { this.RaiseAndSetIfChanged(me => me.SelectedExportable, ref selectedExportable, value); }
+			set { this.RaiseAndSetIfChanged(ref selectedExportable, value); }
 		}
 
 		/// <summary>
@@ -117,7 +117,7 @@ namespace Ingenuity
 		public IPathwaysCondition SelectedCondition1
 		{
 			get { return selectedCondition1; }
-			set { this.RaiseAndSetIfChanged(me => me.SelectedCondition1, ref selectedCondition1, value); }
+			set { this.RaiseAndSetIfChanged(ref selectedCondition1, value); }
 		}
 
 		/// <summary>
@@ -126,7 +126,7 @@ namespace Ingenuity
 		public IPathwaysCondition SelectedCondition2
 		{
 			get { return selectedCondition2; }
-			set { this.RaiseAndSetIfChanged(me => me.SelectedCondition2, ref selectedCondition2, value); }
+			set { this.RaiseAndSetIfChanged(ref selectedCondition2, value); }
 		}
 
 		/// <summary>
@@ -146,7 +146,7 @@ namespace Ingenuity
 		public IdentifierType SelectedIdentifierType
 		{
 			get { return selectedIdentifierType; }
-			set { this.RaiseAndSetIfChanged(me => me.SelectedIdentifierType, ref selectedIdentifierType, value); }
+			set { this.RaiseAndSetIfChanged(ref selectedIdentifierType, value); }
 		}
 
 		/// <summary>
