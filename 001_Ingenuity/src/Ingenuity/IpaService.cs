@@ -54,6 +54,9 @@ namespace Ingenuity
 			}
 
 			var htmlFileName = Path.ChangeExtension(tempFileName, ".html");
+			// The temp name can be issued again once an earlier export renamed it, so that
+			// export's .html file is replaced rather than making the move fail.
+			File.Delete(htmlFileName);
 			File.Move(tempFileName, htmlFileName);
 			// Opens the .html file with its default handler, normally the browser.
 			Process.Start(htmlFileName);
