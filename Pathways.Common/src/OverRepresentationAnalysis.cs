@@ -36,7 +36,7 @@ namespace Pathways.Common
         /// <summary>
         /// Both conditions are ignored; the output is every compound's identifier.
         /// </summary>
-        public IEnumerable<string> Evaluate(IPathwaysCondition condition1, IPathwaysCondition condition)
+        public IEnumerable<string> Evaluate(IPathwaysCondition condition1, IPathwaysCondition condition2)
         {
             return dataSource.Compounds.Select(feature => feature.Identifier);
         }

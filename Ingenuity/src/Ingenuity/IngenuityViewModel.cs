@@ -61,8 +61,8 @@ namespace Ingenuity
 			// Both conditions must be set. Only enrichment analyses reject the same condition on
 			// both sides; a list may use one condition twice.
 			canExport = this.WhenAny(x => x.SelectedExportable, x => x.SelectedCondition1, x => x.SelectedCondition2,
-			                    (x, y, z) => y.Value != null && z.Value != null &&
-					!(x.Value is EnrichmentAnalysis && y.Value.Equals(z.Value)))
+			                    (exportable, condition1, condition2) => condition1.Value != null && condition2.Value != null &&
+					!(exportable.Value is EnrichmentAnalysis && condition1.Value.Equals(condition2.Value)))
 				.ToProperty(this, me => me.CanExport);
 		}
 
